@@ -11,6 +11,9 @@ public class ControllerTopShelf : MonoBehaviour {
 		buttonSound.SetSprite(SoundManager.soundEnabled ? "sound-on" : "sound-off");
 	}
 	public void OnMusicClick () {
+		MusicManager.musicEnabled = !MusicManager.musicEnabled;
+		PlayerPrefs.SetInt(Constants.PREF_MUSIC, MusicManager.musicEnabled ? 1 : 0);
+		buttonMusic.SetSprite(MusicManager.musicEnabled ? "music-on" : "music-off");
 	}
 	public void OnSoundClick () {
 		// The stored flag is written on every toggle so the choice outlives the session.

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Language switch holds markers for each choice; the handlers change nothing yet.
+/// Language switch holds markers for each choice; the marker of the current language shows.
 /// </summary>
 public class LanguageController : MonoBehaviour
 {
@@ -9,13 +9,19 @@ public class LanguageController : MonoBehaviour
 
 	void Start()
 	{
+		selectedEnglish.SetActive(Translate.EN);
+		selectedRussian.SetActive(!Translate.EN);
 	}
 
 	public void SetEnglish()
 	{
+		Translate.EN = true;
+		Start();
 	}
 	
 	public void SetRussian()
 	{
+		Translate.EN = false;
+		Start();
 	}
 }

@@ -1,0 +1,23 @@
+using UnityEngine;
+
+/// <summary>
+/// The list of levels.
+/// </summary>
+public class WidgetHorizontalScrollView : MonoBehaviour
+{
+	/// <summary>
+	/// locks[n-1] is the lock on level n.
+	/// </summary>
+	public GameObject[] locks;
+
+	/// <summary>
+	/// A level above the player level shows its lock.
+	/// </summary>
+	public void Refresh()
+	{
+		for(int i=0; i<locks.Length; i++)
+		{
+			locks[i].SetActive(i + 1 > Game.current.player_level);
+		}
+	}
+}
