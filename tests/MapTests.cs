@@ -137,7 +137,12 @@ public class MapTests : Scene
 		levelUp.Prepare(26);
 		Assert.False(levelUp.panelKey.activeSelf);
 		Assert.Equal(3, Settings.GetOpenedLevels());
+	}
 
-		Assert.Equal(3, Make<ControllerQuestPanel>().openedLevels);
+	[Fact]
+	public void QuestPanelReadsTheOpenedLevelsOnWake()
+	{
+		PlayerPrefs.SetInt("opened_levels", 7);
+		Assert.Equal(7, Make<ControllerQuestPanel>().openedLevels);
 	}
 }
