@@ -415,8 +415,8 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// The stand-in's own, not Unity's: the host's part. It steps frames (Start once, then Update,
-	/// then the Invokes that are due) and presses a key for one frame.
+	/// The stand-in's own, not Unity's: the host's part. It steps frames (a pending level load, Start
+	/// once, then Update, then the Invokes that are due) and presses a key for one frame.
 	/// </summary>
 	public static class Host
 	{
@@ -447,17 +447,15 @@ namespace UnityEngine
 			Time.deltaTime = deltaTime;
 			Time.time += deltaTime;
 
-			List<MonoBehaviour> active = scene.ToList().Where(go => go && go.activeSelf)
+			// Objects are destroyed only here, at a level load, so all that follows is alive.
+			List<MonoBehaviour> active = scene.Where(go => go.activeSelf)
 				.SelectMany(go => go.Behaviours()).Where(behaviour => behaviour.awoken).ToList();
 			foreach (MonoBehaviour behaviour in active.Where(behaviour => !behaviour.started))
 			{
 				behaviour.started = true;
-				if (behaviour)
-				{
-					behaviour.Receive("Start");
-				}
+				behaviour.Receive("Start");
 			}
-			foreach (MonoBehaviour behaviour in active.Where(behaviour => behaviour))
+			foreach (MonoBehaviour behaviour in active)
 			{
 				behaviour.Receive("Update");
 			}
@@ -467,10 +465,7 @@ namespace UnityEngine
 			while ((call = invokes.Where(c => c.due <= Time.time).OrderBy(c => c.due).FirstOrDefault()) != null)
 			{
 				invokes.Remove(call);
-				if (call.target)
-				{
-					call.target.Receive(call.method);
-				}
+				call.target.Receive(call.method);
 			}
 		}
 
