@@ -55,6 +55,7 @@ public class ControllerCommonDialog : MonoBehaviour
 
 	public void Show()
 	{
+		this.CancelInvoke("HideBackground");
 		if (this.background != null)
 		{
 			this.background.SetActive(true);
@@ -90,6 +91,7 @@ public class ControllerCommonDialog : MonoBehaviour
 	public void ShowImmediate()
 	{
 		// Needs background set, unlike Show and Hide.
+		this.CancelInvoke("HideBackground");
 		this.background.SetActive(true);
 		TweenAlpha.Set(this.background, this.toAlpha);
 		this.window.transform.localPosition = this.finishPosition;
@@ -123,7 +125,7 @@ public class ControllerCommonDialog : MonoBehaviour
 			tweenAlpha.duration = this.duration * 2.0f;
 			tweenAlpha.Play();
 
-			// Deactivated only after the fade-out has had its full time.
+			// Deactivated only after the fade-out has had its full time, unless shown again first.
 			this.Invoke("HideBackground", this.duration * 2.0f);
 		}
 	}

@@ -66,6 +66,7 @@ public class ControllerMiniGame : MonoBehaviour {
 		if(disabled) return;
 		SoundManager.PlayClick();
 		dialogComplete.Hide();
+		disabled = true;
 		dialogLoading.target = gameObject;
 		dialogLoading.message = "LoadRestart";
 		dialogLoading.Show();

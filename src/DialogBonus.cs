@@ -33,6 +33,9 @@ public class DialogBonus : Dialog {
 			textMessage.text = Texts.Get(Texts.BONUS_PURCHASE);
 		}
 		textMessage.Commit();
+		for(int i=0; i<icons.Length; i++) {
+			icons[i].SetActive(false);
+		}
 		// Icon slot 6 is the coin icon, shared with bonus index 7.
 		icons[6].SetActive(true);
 		PanelMoney.Change(count);

@@ -52,6 +52,11 @@ namespace UnityEngine
 			Host.invokes.Add(new Host.Call { target = this, method = methodName, due = Time.time + time });
 		}
 
+		public void CancelInvoke(string methodName)
+		{
+			Host.invokes.RemoveAll(c => c.target == this && c.method == methodName);
+		}
+
 		// A message goes to the most derived declaration of the name, private ones of base
 		// classes included.
 		internal bool Receive(string methodName)
