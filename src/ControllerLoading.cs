@@ -19,7 +19,7 @@ public class ControllerLoading : MonoBehaviour {
 	/// </summary>
 	void Start () {
 		MusicManager.PlayLoading();
-		LevelData level = (LevelData)ExchangeData.level;
+		LevelData level = ExchangeData.level;
 		if (level == null) {
 			level = new LevelData();
 			level.levelNo = 1;
@@ -76,7 +76,7 @@ public class ControllerLoading : MonoBehaviour {
 		// map.
 		list.Add("Level_" + levelNo + "/background");
 		while (line != null) {
-			string[] words = line.Split(new char[] {' '});
+			string[] words = line.Split(' ');
 			if(words!=null && words.Length>3) {
 				list.Add("Level_" + levelNo + "/Layer_" + words[3] + "/" + words[0]);
 			}
@@ -93,12 +93,12 @@ public class ControllerLoading : MonoBehaviour {
 	/// Loads one texture per call, spaced by Invoke, so the progress bar can redraw between loads.
 	/// </summary>
 	void LoadTexture() {
-		string path = (string)list[0];
+		string path = list[0];
 		list.RemoveAt(0);
 		TextureHolder.LoadTexture(path);
 		// The bar is forced to full before the scene switch because count only advances on the
 		// non-final calls.
-		if((int)list.Count==0) {
+		if(list.Count==0) {
 			progressor.SetProgress(total_count, total_count);
 			Application.LoadLevel("SceneGame");
 		} else {
