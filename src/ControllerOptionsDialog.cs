@@ -18,7 +18,7 @@ public class ControllerOptionsDialog : MonoBehaviour {
 	/// The sprite is re-read from PlayerPrefs so it matches exactly what was stored.
 	/// </summary>
 	public void SwitchMode () {
-		bool relax = PlayerPrefs.GetInt("is_relax", 0)==1 ? true : false;
+		bool relax = PlayerPrefs.GetInt("is_relax", 0)==1;
 		relax = !relax;
 		PlayerPrefs.SetInt("is_relax", relax ? 1 : 0);
 		modeIcon.SetSprite(PlayerPrefs.GetInt("is_relax", 0)==1 ? "v" : "x");

@@ -41,8 +41,8 @@ public class DialogLevelDetails : Dialog {
 		quest = level.quest;
 
 		// Debug mode swaps the play panel for one with per-variant play buttons.
-		panelStandart.SetActive(Constants.DEBUG_SELECT ? false : true);
-		panelDebug.SetActive(Constants.DEBUG_SELECT ? true : false);
+		panelStandart.SetActive(!Constants.DEBUG_SELECT);
+		panelDebug.SetActive(Constants.DEBUG_SELECT);
 		
 		levelIcon.SetSprite("" + level.levelNo);
 		if(level.side == 1) {
