@@ -499,7 +499,7 @@ public class ControllerCheck : MonoBehaviour
 	/// </summary>
 	public void Save()
 	{
-        for(int i=1; i<=25; i++)
+        for(int i=1; i<=Constants.LEVELS; i++)
 		{
 			dict.Clear();
 			level= i;

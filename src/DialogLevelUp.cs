@@ -28,7 +28,7 @@ public class DialogLevelUp : Dialog {
 		this.newLevel = newLevel;
 
 		// Levels above 25 have no key panel and are not unlocked.
-		if(newLevel>25) {
+		if(newLevel>Constants.LEVELS) {
 			panelKey.SetActive(false);
 		} else {
 			panelKey.SetActive(true);
@@ -36,7 +36,7 @@ public class DialogLevelUp : Dialog {
 			levelName.Commit();
 			levelSprite.SetSprite(""+newLevel);
 		}
-		if(newLevel<=25) {
+		if(newLevel<=Constants.LEVELS) {
 			controller.UnlockLevel(newLevel);
 		}
 	}
