@@ -121,8 +121,7 @@ public class DialogLevelDetails : Dialog {
 				} else {
 					collectibleItems[i].gameObject.SetActive(true);
 					collectibleItems[i].localPosition = new Vector3(x, -85.0f, -1.0f);
-					int ind = i + 1;
-					Utils.Load(collectibleObjects[i], "Level_"+level.levelNo + "/Original/" + ind);
+					Utils.Load(collectibleObjects[i], "Level_"+level.levelNo + "/Original/" + (i + 1));
 					
 					collectibleObjects[i].scale = new Vector3(1.0f, 1.0f, 1.0f);
 					Bounds bounds = collectibleObjects[i].GetUntrimmedBounds();
@@ -160,22 +159,19 @@ public class DialogLevelDetails : Dialog {
 	/// </summary>
 	public void OnClickPlay1() {
 		SoundManager.PlayStart();
-		LevelData lev_data = ExchangeData.level;
-		lev_data.index = 1;
+		ExchangeData.level.index = 1;
 		controller.RemoveQuest(ExchangeData.quest);
 		DestroyWithAlpha.Activate("SceneLoading");
 	}
 	public void OnClickPlay2() {
 		SoundManager.PlayStart();
-		LevelData lev_data = ExchangeData.level;
-		lev_data.index = 2;
+		ExchangeData.level.index = 2;
 		controller.RemoveQuest(ExchangeData.quest);
 		DestroyWithAlpha.Activate("SceneLoading");
 	}
 	public void OnClickPlay3() {
 		SoundManager.PlayStart();
-		LevelData lev_data = ExchangeData.level;
-		lev_data.index = 3;
+		ExchangeData.level.index = 3;
 		controller.RemoveQuest(ExchangeData.quest);
 		DestroyWithAlpha.Activate("SceneLoading");
 	}	

@@ -48,7 +48,7 @@ public class DialogQuestDetails : Dialog
 
 		// The sprite scale is reset to 1 before measuring, so bounds come from the original size
 		// and earlier quests do not affect the new one.
-		Utils.Load(spriteObject, "Level_" + quest.level + "/" + "Original" + "/" + quest.subject);
+		Utils.Load(spriteObject, "Level_" + quest.level + "/Original/" + quest.subject);
 		spriteObject.scale = new Vector3(1, 1, 1);
 
 		Bounds bounds = spriteObject.GetUntrimmedBounds();
