@@ -160,7 +160,7 @@ public class ControllerCheck : MonoBehaviour
 	string[] info2= new string[100];
 	string[] info3= new string[100];
 
-	string name= string.Empty;
+	string objectName= string.Empty;
 	public int current_image_index= 1;
 	bool checkOriginal= true;
 
@@ -220,9 +220,9 @@ public class ControllerCheck : MonoBehaviour
 		spriteLayer3.scale = new Vector3(1,1,1);
 
 		if(checkOriginal)
-			name = ""+i;
+			objectName = ""+i;
 		else
-			name = "_"+i;
+			objectName = "_"+i;
 
 		spriteOriginal.gameObject.SetActive(true);
 		spriteLayer1.gameObject.SetActive(true);
@@ -230,7 +230,7 @@ public class ControllerCheck : MonoBehaviour
 		spriteLayer3.gameObject.SetActive(true);
 
 		// original 
-		if(Utils.Load(spriteOriginal, "Level_"+level+"/Original/"+name))
+		if(Utils.Load(spriteOriginal, "Level_"+level+"/Original/"+objectName))
 		{
 			Bounds bounds = spriteOriginal.GetUntrimmedBounds();
 			width= bounds.size.x;
@@ -245,7 +245,7 @@ public class ControllerCheck : MonoBehaviour
 			spriteOriginal.gameObject.SetActive(false);
 		}
 		// 1
-        if(Utils.Load(spriteLayer1,  "Level_"+level+"/1/"+name))
+        if(Utils.Load(spriteLayer1,  "Level_"+level+"/1/"+objectName))
 		{
 			Bounds bounds = spriteLayer1.GetUntrimmedBounds();
 			width1= bounds.size.x;
@@ -258,7 +258,7 @@ public class ControllerCheck : MonoBehaviour
 			spriteLayer1.gameObject.SetActive(false);
 		}
 		// 2
-		if(Utils.Load(spriteLayer2, "Level_"+level+"/2/"+name))
+		if(Utils.Load(spriteLayer2, "Level_"+level+"/2/"+objectName))
 		{
 			Bounds bounds = spriteLayer2.GetUntrimmedBounds();
 			width2= bounds.size.x;
@@ -271,7 +271,7 @@ public class ControllerCheck : MonoBehaviour
 			spriteLayer2.gameObject.SetActive(false);
 		}
 		// 3
-		if(Utils.Load(spriteLayer3, "Level_"+level+"/3/"+name))
+		if(Utils.Load(spriteLayer3, "Level_"+level+"/3/"+objectName))
 		{
 			Bounds bounds = spriteLayer3.GetUntrimmedBounds();
 			width3= bounds.size.x;
@@ -358,15 +358,15 @@ public class ControllerCheck : MonoBehaviour
 	        string[] texts = line.Split(' ');
 	        if(texts != null && texts.Length>0)
 	        {
-	        	name = texts[0];
-				Texture texture= TextureHolder.GetTexture("Level_"+level+"/"+layer+"/"+name);
+	        	objectName = texts[0];
+				Texture texture= TextureHolder.GetTexture("Level_"+level+"/"+layer+"/"+objectName);
 				if(texture!=null)
 				{
 					TextureInfo info= null;
-					if(!dict.TryGetValue(name, out info))
+					if(!dict.TryGetValue(objectName, out info))
 					{
 						info = new TextureInfo();
-						dict.Add(name, info);
+						dict.Add(objectName, info);
 					}
 
 					if(layer==1)
@@ -390,7 +390,7 @@ public class ControllerCheck : MonoBehaviour
 				}
 				else
 				{
-					Debug.LogError("Texture: Level_"+level+"/"+layer+"/"+name+"   does'nt exists");
+					Debug.LogError("Texture: Level_"+level+"/"+layer+"/"+objectName+"   does'nt exists");
 				}
 	        }
 			line = reader.ReadLine();
@@ -467,9 +467,9 @@ public class ControllerCheck : MonoBehaviour
 	        string[] texts = line.Split(' ');
 	        if(texts != null && texts.Length>0)
 	        {
-	        	name = texts[0];
+	        	objectName = texts[0];
 				TextureInfo info= null;
-				if(dict.TryGetValue(name, out info))
+				if(dict.TryGetValue(objectName, out info))
 				{
 					if(layer==1)
 						writer.WriteLine(line+" "+info.layer1);
