@@ -5,8 +5,8 @@ using UnityEngine;
 /// </summary>
 public class Constants
 {
-	public const string FLURY_ANDROID_KEY = "YOUR_FLURRY_ANDROID_KEY";
-	public const string FLURY_IPHONE_KEY = "YOUR_FLURRY_IPHONE_KEY";
+	public const string FLURRY_ANDROID_KEY = "YOUR_FLURRY_ANDROID_KEY";
+	public const string FLURRY_IPHONE_KEY = "YOUR_FLURRY_IPHONE_KEY";
 
 	public static string ANDROID_API_KEY = "YOUR_GOOGLE_PLAY_LICENSE_KEY";
 	

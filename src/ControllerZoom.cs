@@ -25,7 +25,7 @@ public class ControllerZoom : MonoBehaviour {
 	public void OnZoomOutStart (tk2dButton button) {
 		road.ZoomOutStart();
 	}
-	public void OnZoomFinish (tk2dButton buttons) {
+	public void OnZoomFinish (tk2dButton button) {
 		road.ZoomFinish();
 	}
 }

@@ -50,14 +50,14 @@ public class DialogSuccess : Dialog
 	{
 		// Stars appear 0.4 s apart after a 0.4 s delay: star 3 shows at 1.2 s.
 		float preTime = 0.4f;
-		float FPS = 0.4f;
+		float interval = 0.4f;
 
 		// Invoke takes method names as strings, so the StarAnime methods must keep these names.
 		Invoke("StarAnime1", preTime);
-		if(starsCount > 1) { Invoke("StarAnime2", preTime + FPS * 1); }
-		if(starsCount > 2) { Invoke("StarAnime3", preTime + FPS * 2); }
-		if(starsCount > 3) { Invoke("StarAnime4", preTime + FPS * 3); }
-		if(starsCount > 4) { Invoke("StarAnime5", preTime + FPS * 4); }
+		if(starsCount > 1) { Invoke("StarAnime2", preTime + interval * 1); }
+		if(starsCount > 2) { Invoke("StarAnime3", preTime + interval * 2); }
+		if(starsCount > 3) { Invoke("StarAnime4", preTime + interval * 3); }
+		if(starsCount > 4) { Invoke("StarAnime5", preTime + interval * 4); }
 	}
 	
 	public void StarAnime1()
