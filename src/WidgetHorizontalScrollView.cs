@@ -15,9 +15,10 @@ public class WidgetHorizontalScrollView : MonoBehaviour
 	/// </summary>
 	public void Refresh()
 	{
+		int playerLevel = Game.current.player_level;
 		for(int i=0; i<locks.Length; i++)
 		{
-			locks[i].SetActive(i + 1 > Game.current.player_level);
+			locks[i].SetActive(i + 1 > playerLevel);
 		}
 	}
 }
